@@ -1,0 +1,22 @@
+using System.Diagnostics;
+
+namespace Obsalin
+{
+    public class IndonetworkUser
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private IndonetworkUserData userData;
+
+        public IndonetworkUserData data
+        {
+            get
+            {
+                return userData;
+            }
+            set
+            {
+                userData = value;
+            }
+        }
+    }
+}
