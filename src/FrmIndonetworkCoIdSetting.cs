@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Sunny.UI;
+using Z.ExtensionMethods;
 
 namespace Obsalin
 {
