@@ -129,7 +129,7 @@ namespace Obsalin
 
                 Session.Cfg.FilterUrls = FilterUrls.Text;
 
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
 
             }
             catch (Exception ex)
