@@ -113,6 +113,9 @@ namespace Obsalin
 
                 num = 3;
 
+                // Every interval is converted before anything is stored, so a non-number stores nothing.
+                foreach (UITextBox box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }) Convert.ToInt32(box.Text);
+
                 Session.Cfg.Username = Username.Text;
                 Session.Cfg.Password = Password.Text.EncryptRSA("");
 
@@ -135,6 +138,7 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug($"FrmINI.BtnOK_Click(IT TOP{num}): {ex.Message}", "DEGUB SAVE ERROR");
+                DialogResult = DialogResult.None;
             }
         }
 

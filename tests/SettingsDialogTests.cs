@@ -108,7 +108,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void OkWithAnIntervalThatIsNotANumberReportsItAndStopsTheSave()
+		public void OkWithAnIntervalThatIsNotANumberReportsItStoresNothingAndKeepsTheDialogOpen()
 		{
 			AppSession session = NewSession();
 			DialogResult result = DialogResult.None;
@@ -120,9 +120,9 @@ namespace Tests
 				PressOk(form);
 			}));
 
-			Assert.Equal(DialogResult.OK, result);
+			Assert.Equal(DialogResult.Cancel, result);
 			Assert.Contains("DEGUB SAVE ERROR: FrmINI.BtnOK_Click(IT TOP3)", output);
-			Assert.Equal("user", session.Cfg.Username);
+			Assert.Equal("", session.Cfg.Username);
 			Assert.Equal(Intervals(new AppSettings()), Intervals(session.Cfg));
 		}
 
