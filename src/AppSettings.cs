@@ -186,10 +186,8 @@ namespace Obsalin
 
 		public AppSettings()
 		{
-			string text = global::Module1.SERT("", 209868113);
-			PhoneFormat = text;
-			string text2 = global::Module1.SERT("", 923762491);
-			FilterPhoneInitial = text2;
+			PhoneFormat = global::Module1.SERT("", 209868113);
+			FilterPhoneInitial = global::Module1.SERT("", 923762491);
 			Username = string.Empty;
 			Password = string.Empty;
 			IsSaveOnlyHasPhone = false;
@@ -199,8 +197,7 @@ namespace Obsalin
 			IntervalNextPageMax = 5;
 			IntervalDetailMin = 1;
 			IntervalDetailMax = 5;
-			string text3 = global::Module1.SERT("ႱႲႾჽႽႡჾႷႲႧႲჽႽႶႧႯႰႡႺႧႶႼჽႰႼႾႯႷႼႦႱႿႶႰႿႺႰႸჽႽႶႧႯႵႲႰႶႱႼႼႸჽႽႶႧႯႵႰႴჾႲႣႺჽႶႫႣႼႽႶႲჽႰႼႾႯႴႼႼႴႿႶჾႲႽႲႿႪႧႺႰႠჽႰႼႾႯႴႼႼႴႿႶႲႷႠႶႡႥႺႰႶႠჽႰႼႾႯႴႼႼႴႿႶႠႪႽႷႺႰႲႧႺႼႽჽႰႼႾႯႴႼႼႴႿႶႦႠႶႡႰႼႽႧႶႽႧჽႰႼႾႯႴႠႧႲႧႺႰჽႰႼႾႯႾႴႺႷჽႰႼႾႯႧႺႸႧႼႸჽႰႼႾႯႧႡႲႰႸႺႽႴჽႚႽႷႼႽႶႧႤႼႡႸჾႠႧჽႰႼႾႯႤႩႡႸႧჽႰႼႾ", 309465299);
-			FilterUrls = text3;
+			FilterUrls = global::Module1.SERT("ႱႲႾჽႽႡჾႷႲႧႲჽႽႶႧႯႰႡႺႧႶႼჽႰႼႾႯႷႼႦႱႿႶႰႿႺႰႸჽႽႶႧႯႵႲႰႶႱႼႼႸჽႽႶႧႯႵႰႴჾႲႣႺჽႶႫႣႼႽႶႲჽႰႼႾႯႴႼႼႴႿႶჾႲႽႲႿႪႧႺႰႠჽႰႼႾႯႴႼႼႴႿႶႲႷႠႶႡႥႺႰႶႠჽႰႼႾႯႴႼႼႴႿႶႠႪႽႷႺႰႲႧႺႼႽჽႰႼႾႯႴႼႼႴႿႶႦႠႶႡႰႼႽႧႶႽႧჽႰႼႾႯႴႠႧႲႧႺႰჽႰႼႾႯႾႴႺႷჽႰႼႾႯႧႺႸႧႼႸჽႰႼႾႯႧႡႲႰႸႺႽႴჽႚႽႷႼႽႶႧႤႼႡႸჾႠႧჽႰႼႾႯႤႩႡႸႧჽႰႼႾ", 309465299);
 		}
     }
 }
