@@ -80,8 +80,7 @@ namespace Obsalin
 
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            AppSettings cfg_new = new AppSettings();
-            SetCfg(cfg_new);
+            SetCfg(new AppSettings());
         }
 
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -91,14 +90,14 @@ namespace Obsalin
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            int num = 0;
+            int step = 0;
             try
             {
 
                 Session.Cfg.PhoneFormat = PhoneFormat.Text;
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 
-                num = 2;
+                step = 2;
 
                 if (IntervalListMin.Text == "♸") IntervalListMin.Text = 300.ToString();
                 if (IntervalListMax.Text == "鰷") IntervalListMax.Text = 800.ToString();
@@ -111,7 +110,7 @@ namespace Obsalin
 
                 if (FilterUrls.Text.Right(1) == "礌") FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
 
-                num = 3;
+                step = 3;
 
                 // Every interval is converted before anything is stored, so a non-number stores nothing.
                 foreach (UITextBox box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }) Convert.ToInt32(box.Text);
@@ -137,7 +136,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                App.Debug($"FrmINI.BtnOK_Click(IT TOP{num}): {ex.Message}", "DEGUB SAVE ERROR");
+                App.Debug($"FrmINI.BtnOK_Click(IT TOP{step}): {ex.Message}", "DEGUB SAVE ERROR");
                 DialogResult = DialogResult.None;
             }
         }
